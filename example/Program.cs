@@ -2,7 +2,6 @@
 // keys into input, reports the crash and loads the scenes. This is how the game is started.
 using System;
 using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -12,7 +11,6 @@ public static class Scenes
 {
     public static int index;
     public static WaypointSystem blue, orange;
-    public static ScoreSystem score;
     public static Text text;
     private static GameObject button;
 
@@ -21,13 +19,14 @@ public static class Scenes
         Engine.Clear();
         SceneManager.asked = null;
         index = sceneIndex;
+        button = new GameObject();
         if (index == 0)
         {
-            (button = new()).AddComponent<ChangeScene>();
+            button.AddComponent<ChangeScene>();
         }
         else if (index == 2)
         {
-            (button = new()).AddComponent<TryAgain>();
+            button.AddComponent<TryAgain>();
         }
         else
         {
@@ -37,7 +36,7 @@ public static class Scenes
             orange.gameObject.tag = "orange";
             Engine.Set(orange.gameObject.AddComponent<OrangeCar>(), "waypointSystem", orange);
             text = new GameObject().AddComponent<Text>();
-            score = text.gameObject.AddComponent<ScoreSystem>();
+            var score = text.gameObject.AddComponent<ScoreSystem>();
             Engine.Set(score, "txt", text);
             Engine.Set(new GameObject().AddComponent<Game>(), "scoreSystem", score);
         }
@@ -91,7 +90,6 @@ public static class Program
             }
         }) { IsBackground = true };
         input.Start();
-        var clock = Stopwatch.StartNew();
         Scenes.Load(0);
         for (int frame = 0, shown = -1; input.IsAlive || !keys.IsEmpty || Scenes.index == 1; frame++)
         {
@@ -115,13 +113,8 @@ public static class Program
             {
                 Console.WriteLine($"{Scenes.text.text}  blue: {Show(Scenes.blue)}  orange: {Show(Scenes.orange)}");
             }
-            Thread.Sleep(Math.Max(0, 20 * frame - (int)clock.ElapsedMilliseconds));
+            Thread.Sleep(20);
         }
-    }
-
-    private static string Show(WaypointSystem car)
-    {
-        var p = car.transform.position;
-        return $"{(car.waypoints == car.waypointsOut ? "outer" : "inner")} ({p.x:0.0}, {p.y:0.0})";
+        string Show(WaypointSystem car) => $"{(car.waypoints == car.waypointsOut ? "outer" : "inner")} ({car.transform.position.x:0.0}, {car.transform.position.y:0.0})";
     }
 }

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, written from what src/ calls: only the members that src/ and
-// example/ use. Engine is the engine's own part, driven by the host: the frame step and the clock.
+// A plain stand-in for the Unity engine, written from what src/ calls. Engine is the engine's own part.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,7 +28,6 @@ namespace UnityEngine
             return k >= 1 ? target : new(current.x + d.x * k, current.y + d.y * k, current.z + d.z * k);
         }
 
-        // Unsigned, in degrees from 0 to 180.
         public static float Angle(Vector3 a, Vector3 b)
         {
             float m = MathF.Sqrt(Dot(a, a) * Dot(b, b));
@@ -43,7 +41,6 @@ namespace UnityEngine
         private float turn;
         public Vector3 up => new(-MathF.Sin(turn), MathF.Cos(turn), 0);
 
-        // About z, counter-clockwise for a positive angle in degrees.
         public void Rotate(Vector3 axis, float angle) => turn += axis.z * angle * MathF.PI / 180;
     }
 
@@ -95,7 +92,6 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 
-        // The host's part: the key goes down in the next frame.
         public static void Press(KeyCode key) => down.Add(key);
     }
 
