@@ -17,8 +17,8 @@ public class BlueCar : MonoBehaviour
 
     void Update()
     {
-        // Speed grows 0.001 per frame, so the rate of gain depends on frame rate.
-        waypointSystem.speed += 0.001f;
+        // Speed grows 0.05 a second.
+        waypointSystem.speed += 0.05f * Time.deltaTime;
         
         // enable a user to change the direction of the mouvement
         if (UnityEngine.Input.GetKeyDown(KeyCode.Space))

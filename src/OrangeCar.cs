@@ -26,7 +26,7 @@ public class OrangeCar : MonoBehaviour
             StartCoroutine(ChangeRoad());
         }
         
-        waypointSystem.speed += 0.001f;
+        waypointSystem.speed += 0.05f * Time.deltaTime;
         
         if (Vector3.Distance(transform.position, waypointSystem.target.position) < 1)
         {

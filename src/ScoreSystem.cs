@@ -5,19 +5,19 @@ public class ScoreSystem : MonoBehaviour
 {
     [SerializeField] private Text txt;
     public int score;
-    private int speed;
+    private float points;
 
     private void Start()
     {
         score = 0;
-        // Taken once from the first frame's delta and truncated to int; a delta under 0.01 gives
-        // zero, so the score would stay at zero.
-        speed = (int)(100 * Time.deltaTime);
+        // 100 points a second, whatever the frame rate.
+        points = 0;
     }
 
     void Update()
     {
-        score += speed;
+        points += 100 * Time.deltaTime;
+        score = (int)points;
         txt.text = "Score : " + score.ToString();
     }
 }

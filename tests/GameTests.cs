@@ -72,8 +72,13 @@ public class GameTests
     }
 
     [Fact]
-    public void ScoreGainsTwoAFrame()
+    public void ScoreGainsAHundredASecond()
     {
+        Time.deltaTime = 0.005f; // 200 frames a second
+        Scenes.Load(1);
+        Run(10);
+        Time.deltaTime = 0.02f;
+        Assert.Equal("Score : 5", Scenes.text.text);
         Scenes.Load(1);
         Run(10);
         Assert.Equal("Score : 20", Scenes.text.text);
