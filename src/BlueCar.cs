@@ -9,8 +9,7 @@ public class BlueCar : MonoBehaviour
     //UNITY METHODS
     private void Start()
     {
-        // Starts on the outer lane; ChangeDestination(1) turns the car toward the new target by a
-        // positive angle.
+        // Starts on the outer lane.
         waypointSystem.waypoints = waypointSystem.waypointsOut;
         waypointSystem.ChangeDestination(1);
     }

@@ -15,7 +15,6 @@ public class OrangeCar : MonoBehaviour
     {
         coroutineRunning = false;
         waypointSystem.waypoints = waypointSystem.waypointsIn;
-        // The orange car turns by a negative angle, unlike the blue car.
         waypointSystem.ChangeDestination(-1);
     }
 

@@ -35,9 +35,9 @@ public class WaypointSystem : MonoBehaviour
     {
         target = waypoints[waypointIndex].transform;
 
-        // Vector3.Angle is unsigned, 0 to 180, so the caller's sign picks the turn direction; any
-        // other value sets the target without rotating.
-        float angleZ = Vector3.Angle(target.position - transform.position, transform.up);
+        // Signed toward the target, so either sign turns the car to face it; any other value
+        // sets the target without rotating.
+        float angleZ = x * Vector3.SignedAngle(transform.up, target.position - transform.position, Vector3.forward);
 
         if (x == 1)
         {

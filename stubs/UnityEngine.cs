@@ -33,6 +33,9 @@ namespace UnityEngine
             float m = MathF.Sqrt(Dot(a, a) * Dot(b, b));
             return m == 0 ? 0 : MathF.Acos(Math.Clamp(Dot(a, b) / m, -1, 1)) * 180 / MathF.PI;
         }
+
+        // For vectors in the xy plane, as in 2D.
+        public static float SignedAngle(Vector3 a, Vector3 b, Vector3 axis) => (a.x * b.y - a.y * b.x) * axis.z < 0 ? -Angle(a, b) : Angle(a, b);
     }
 
     public class Transform
