@@ -28,14 +28,8 @@ namespace UnityEngine
             return k >= 1 ? target : new(current.x + d.x * k, current.y + d.y * k, current.z + d.z * k);
         }
 
-        public static float Angle(Vector3 a, Vector3 b)
-        {
-            float m = MathF.Sqrt(Dot(a, a) * Dot(b, b));
-            return m == 0 ? 0 : MathF.Acos(Math.Clamp(Dot(a, b) / m, -1, 1)) * 180 / MathF.PI;
-        }
-
         // For vectors in the xy plane, as in 2D.
-        public static float SignedAngle(Vector3 a, Vector3 b, Vector3 axis) => (a.x * b.y - a.y * b.x) * axis.z < 0 ? -Angle(a, b) : Angle(a, b);
+        public static float SignedAngle(Vector3 a, Vector3 b, Vector3 axis) => MathF.Atan2((a.x * b.y - a.y * b.x) * axis.z, Dot(a, b)) * 180 / MathF.PI;
     }
 
     public class Transform
