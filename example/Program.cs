@@ -106,7 +106,7 @@ public static class Program
             if (Scenes.index != shown)
             {
                 shown = Scenes.index;
-                Console.WriteLine(shown == 0 ? "Menu: Enter plays" : shown == 1 ? "Race: Space changes lane" : $"Game over, Score : {Game.x}. Enter tries again");
+                Console.WriteLine(shown == 0 ? "Menu: Enter plays" : shown == 1 ? "Race: Space changes lane" : $"Game over, Score : {Game.score}. Enter tries again");
             }
             Scenes.Frame();
             if (Scenes.index == 1 && frame % 25 == 0)

@@ -7,10 +7,10 @@ public class Game : MonoBehaviour
     /// <summary>
     /// Static copy of the score, refreshed every frame from the score system.
     /// </summary>
-    public static int x;
+    public static int score;
 
     private void Update()
     {
-        x = scoreSystem.score;
+        score = scoreSystem.score;
     }
 }

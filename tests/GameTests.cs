@@ -82,7 +82,7 @@ public class GameTests
         Scenes.Load(1);
         Run(10);
         Assert.Equal("Score : 20", Scenes.text.text);
-        Assert.Equal(20, Game.x);
+        Assert.Equal(20, Game.score);
     }
 
     [Fact]
