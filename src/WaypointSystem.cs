@@ -31,20 +31,20 @@ public class WaypointSystem : MonoBehaviour
     
     
     //CUSTOM METHODS
-    public void ChangeDestination(int x)
+    public void ChangeDestination(int direction)
     {
         target = waypoints[waypointIndex].transform;
 
         // Signed toward the target, so either sign turns the car to face it; any other value
         // sets the target without rotating.
-        float angleZ = x * Vector3.SignedAngle(transform.up, target.position - transform.position, Vector3.forward);
+        float angleZ = direction * Vector3.SignedAngle(transform.up, target.position - transform.position, Vector3.forward);
 
-        if (x == 1)
+        if (direction == 1)
         {
             transform.Rotate(Vector3.forward, angleZ);
         }
             
-        else if (x == -1)
+        else if (direction == -1)
         {
             transform.Rotate(Vector3.forward, -angleZ);
         }
